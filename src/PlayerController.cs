@@ -34,8 +34,8 @@ public class PlayerController : MonoBehaviour {
 
 	}
 	void LateUpdate(){
-		// floorHit still holds the previous call's hit, because the raycast below refreshes it
-		// only after this argument is read.
+		// floorHit still holds the previous call's hit here, because the raycast below refreshes it
+		// only after this argument is read; the knob is placed at the refreshed hit.
 		InputController (floorHit.point);
 	}
 	void FixedUpdate () {
@@ -60,7 +60,7 @@ public class PlayerController : MonoBehaviour {
 					// The knob follows the finger up to 3 units out and is clamped beyond that. A
 					// hit 5 units right of the base puts it 3 units right.
 					if(Vector3.Distance(floorHit.point,controller.position) < 3){
-						controllerStick.transform.position = mousePosition;
+						controllerStick.transform.position = floorHit.point;
 					}
 					else{
 						controllerStick.transform.position = controller.position + playerToMouse.normalized * 3 ;
@@ -82,8 +82,11 @@ public class PlayerController : MonoBehaviour {
 	}
 	public void Thrust(){
 		playerRigidbody.AddForce (transform.forward * thrust);
-		// With mass 2, a thrust costs 0.1 energy. This cost is not clamped at zero, unlike Move's.
+		// With mass 2, a thrust costs 0.1 energy. Like Move's, this cost is clamped at zero.
 		playerGrowUp.energy -= mass * 0.05f;
+		if(playerGrowUp.energy < 0){
+			playerGrowUp.energy = 0;
+		}
 		Instantiate(bubbles,gameObject.transform.position,Quaternion.identity);
 	}
 	void Move(){

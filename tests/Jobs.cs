@@ -40,6 +40,10 @@ public class Jobs {
 		Input.mouseHeld = false;
 		Engine.Run (1);
 		Assert.False (stick.gameObject.activeSelf);
+		// A new touch places the knob at once, not at the last touch's point.
+		Scenes.Touch (2, 0);
+		Engine.Run (1);
+		Assert.True (Vector3.Distance (joystick.position + new Vector3 (2, 0, 0), stick.position) < 0.1f);
 	}
 
 	[Fact]
@@ -59,6 +63,10 @@ public class Jobs {
 		Assert.True (player.GetComponent<Rigidbody> ().velocity.x > 3);
 		Assert.Equal (0.95f, growUp.energy, 4);
 		Assert.NotNull (GameObject.Find ("Bubbles(Clone)"));
+		growUp.energy = 0.02f;
+		Input.PressKey ("space");
+		Engine.Run (1);
+		Assert.Equal (0, growUp.energy);
 	}
 
 	[Fact]
