@@ -19,6 +19,6 @@ public class Boarders : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Clamps this object's pivot between the border lines every frame; z is kept.
-        transform.position = new Vector3(Mathf.Clamp(transform.transform.position.x,leftBorder.position.x,rightBorder.position.x), Mathf.Clamp(transform.position.y, bottomBorder.position.y, topBorder.position.y) , transform.position.z);
+        transform.position = new Vector3(Mathf.Clamp(transform.position.x,leftBorder.position.x,rightBorder.position.x), Mathf.Clamp(transform.position.y, bottomBorder.position.y, topBorder.position.y) , transform.position.z);
     }
 }

@@ -58,7 +58,7 @@ public class BossAi : MonoBehaviour {
     void Turning() {
         if (Vector3.Distance(transform.position, player.transform.position) < attackRange)
         {
-            toPlayer = (player.transform.position - transform.position);
+            toPlayer = player.transform.position - transform.position;
             // z is flattened so LookRotation keeps the boss turning in the play plane.
             toPlayer.z = 0;
 
@@ -117,7 +117,7 @@ public class BossAi : MonoBehaviour {
     {
         // The 0.8 s cooldown keeps OnTriggerStay from flipping the heading every step while
         // touching a wall.
-        if (turnTimer > (0.8f))
+        if (turnTimer > 0.8f)
         {
             // Flips the stored heading, not the current rotation.
             targetAngles = defaultRotation + 180 * Vector3.up;

@@ -9,7 +9,7 @@ public class Reklam2 : MonoBehaviour
 	public void ShowFullAd()
 	{
 		reklamObjesi =
-			new GoogleMobileAds.Api.InterstitialAd(("YOUR_AD_UNIT_ID"));
+			new GoogleMobileAds.Api.InterstitialAd("YOUR_AD_UNIT_ID");
 		
 		GoogleMobileAds.Api.AdRequest request =
 			new GoogleMobileAds.Api.AdRequest.Builder().Build();
