@@ -14,11 +14,11 @@ public class LevelController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// These child names must exist, or .gameObject throws here.
-		star1 = base.transform.FindChild("StarSprite1").gameObject;
-		star2 = base.transform.FindChild("StarSprite2").gameObject;
-		star3 = base.transform.FindChild("StarSprite3").gameObject;
-		lockSprite = base.transform.FindChild("LockSprite").gameObject;
-		lvlUILocked = base.transform.FindChild ("levelLocked").gameObject;
+		star1 = transform.FindChild("StarSprite1").gameObject;
+		star2 = transform.FindChild("StarSprite2").gameObject;
+		star3 = transform.FindChild("StarSprite3").gameObject;
+		lockSprite = transform.FindChild("LockSprite").gameObject;
+		lvlUILocked = transform.FindChild ("levelLocked").gameObject;
 	}
 	
 	// Update is called once per frame
