@@ -17,7 +17,7 @@ public class GameController : MonoBehaviour {
 	public float goal;
 	// Use this for initialization
 	void Start () {
-		GUIController = GameObject.Find ("GUIController").gameObject;
+		GUIController = GameObject.Find ("GUIController");
 		NGUI = GUIController.GetComponent<NGUIExample> ();
 		playerFeatures = player.GetComponent<PlayerFeatures> ();
 		Time.timeScale = 1;
